@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class exitImageDetails  {
+
+	public Sprite myImg;
+	public string myLink;
+
+	/// <summary>
+	/// Stores the sprite and link as given; null is neither checked nor replaced.
+	/// </summary>
+	public exitImageDetails(Sprite mg, string linkk){
+
+		myImg = mg;
+		myLink = linkk;
+	}
+}
