@@ -65,9 +65,9 @@ public static class Scene
         {
             switch (parts[0])
             {
-                case "subscribe": NewUI.Instance.Subscribe(); break;
-                case "like": NewUI.Instance.LikeGame(); break;
-                case "follow": NewUI.Instance.Follow(); break;
+                case "subscribe": Tap(0, NewUI.Instance.Subscribe); break;
+                case "like": Tap(1, NewUI.Instance.LikeGame); break;
+                case "follow": Tap(2, NewUI.Instance.Follow); break;
                 case "wait": Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
                 case "feedback":
                     var texts = arg.Split('|', 2);
@@ -103,6 +103,17 @@ public static class Scene
         {
             Debug.LogException(e);
         }
+    }
+
+    /// <summary>
+    /// Taps NewUI's social button i, which the player can do only while it is shown.
+    /// </summary>
+    static void Tap(int i, Action click)
+    {
+        if (NewUI.Instance.allTxts[i].transform.parent.gameObject.activeInHierarchy)
+            click();
+        else
+            Debug.Log("The button is hidden");
     }
 
     static OSNotification Notification(string body) => new OSNotification { payload = { body = body } };

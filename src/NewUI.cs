@@ -28,11 +28,11 @@ public class NewUI : MonoBehaviour {
     void Awake()
     {
         Instance = this;
+        if (socialAmountsLocal == null || socialAmountsLocal.Count == 0)
+            Zenritro_Utils2018.jarToast("Pls change socialAmountsLocal in NewUI", false, false);
         // Button labels are set before the first frame, so socialAmountsLocal must already hold
         // one entry per text by then.
         HideNewAllUI();
-        if (socialAmountsLocal == null || socialAmountsLocal.Count == 0)
-            Zenritro_Utils2018.jarToast("Pls change socialAmountsLocal in NewUI", false, false);
     }
 
     void OnEnable()
@@ -103,7 +103,8 @@ public class NewUI : MonoBehaviour {
             if (needSocial)
             {
                 allTxts[i].text = "FREE " + socialAmountsLocal[i] + "\n Coins";
-                allTxts[i].transform.parent.gameObject.SetActive(true);
+                // A button is shown until its claim is stored: 0 subscribed, 1 liked, 2 followed.
+                allTxts[i].transform.parent.gameObject.SetActive(PlayerPrefs.GetString(new[] { subscribed, liked, followed }[i]) != "true");
             }
             else
             {

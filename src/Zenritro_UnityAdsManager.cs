@@ -54,8 +54,8 @@ public class Zenritro_UnityAdsManager : MonoBehaviour
 			return false;
 		}
 
-		// Only the default placement is treated as rewarded.
-		if (locationkey == "rewardedVideo") {
+		// Only the rewarded placements are treated as rewarded.
+		if (locationkey == "rewarded" || locationkey == "rewardedVideo") {
 			isUnityrewardednow = true;
 		} else {
 			isUnityrewardednow = false;

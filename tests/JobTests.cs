@@ -42,6 +42,9 @@ public class JobTests
         Assert.Equal("true", PlayerPrefs.GetString(NewUI.liked));
         Assert.Equal("true", PlayerPrefs.GetString(NewUI.followed));
         Assert.Equal(600, Coins);
+        Do("subscribe", "wait 3");
+        Assert.False(NewUI.Instance.allTxts[0].transform.parent.gameObject.activeSelf);
+        Assert.Equal(600, Coins);
     }
 
     [Fact]
@@ -150,6 +153,8 @@ public class JobTests
         Assert.Equal(Zenritro_UnityAdsManager.UnityAdsID, Advertisement.gameId);
         Assert.True(Zenritro_UnityAdsManager.ShowUnityRewardedAd());
         Assert.Equal(25, Coins);
+        Assert.True(Zenritro_UnityAdsManager.ShowUnityRewardedAd("rewarded"));
+        Assert.Equal(50, Coins);
     }
 
     [Fact]
