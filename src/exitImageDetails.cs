@@ -8,9 +8,9 @@ public class exitImageDetails  {
 	/// <summary>
 	/// Stores the sprite and link as given; null is neither checked nor replaced.
 	/// </summary>
-	public exitImageDetails(Sprite mg, string linkk){
+	public exitImageDetails(Sprite img, string link){
 
-		myImg = mg;
-		myLink = linkk;
+		myImg = img;
+		myLink = link;
 	}
 }
