@@ -70,24 +70,23 @@ public class PushNotificator : MonoBehaviour
         }
     }
 
-    public void initOneSignalWithDisID(string oneidd, string googleId)
+    public void initOneSignalWithDisID(string oneSignalAppId, string googleId)
     {
-        Zenritro_Utils2018.jarToast("Init OneSignalID=" + oneidd + " googleID=" + googleId, true, true);
+        Zenritro_Utils2018.jarToast("Init OneSignalID=" + oneSignalAppId + " googleID=" + googleId, true, true);
         // Handlers have to be attached in the builder chain before EndInit, which starts OneSignal
         // with them.
-        OneSignal.StartInit(oneidd, googleId).HandleNotificationOpened(HandleNotification).HandleNotificationReceived(HandleNotificationReceived).EndInit();
+        OneSignal.StartInit(oneSignalAppId, googleId).HandleNotificationOpened(HandleNotification).HandleNotificationReceived(HandleNotificationReceived).EndInit();
     }
 
-    static void HandleNotification(OSNotificationOpenedResult resss)
+    static void HandleNotification(OSNotificationOpenedResult result)
     {
-        MonoBehaviour.print("GameControllerExample:HandleNotification:message" + resss);
+        MonoBehaviour.print("GameControllerExample:HandleNotification:message" + result);
     }
 
     static void HandleNotificationReceived(OSNotification result)
     {
         // Only the body and the display type are logged. The rest of the notification is ignored.
-        var payt = result.payload;
-        string message = payt.body;
+        string message = result.payload.body;
 
         Debug.Log("HandleNotificationReceived: " + message);
         Debug.Log("displayType: " + result.displayType);

@@ -127,21 +127,21 @@ public class Zenritro_GPGManager : MonoBehaviour
 		{
 			// IndexOf takes the first match, so each level unlocks at most one achievement. For
 			// example, with {3,5,...} and level 5, allAchievements[1] is reported.
-			int tempvalue = System.Array.IndexOf(mee.unlockAchievementsInThisLevel,currentLevel);
-			if(tempvalue != -1)
+			int achievementIndex = System.Array.IndexOf(mee.unlockAchievementsInThisLevel,currentLevel);
+			if(achievementIndex != -1)
 			{
 				if(Social.localUser.authenticated)
 				{
 					// Reporting 100 percent progress unlocks the achievement outright.
-					Social.ReportProgress (allAchievements[tempvalue],100f, (bool success) => 
+					Social.ReportProgress (allAchievements[achievementIndex],100f, (bool success) => 
 				                    {
-							Zenritro_Utils2018.jarToast("Acheivement Unlocked="+success+" id="+allAchievements[tempvalue],true,false);
+							Zenritro_Utils2018.jarToast("Acheivement Unlocked="+success+" id="+allAchievements[achievementIndex],true,false);
 						});
 
 				}
 				else
 				{
-					Zenritro_Utils2018.jarToast("Google Play Not signed in Ach="+tempvalue,true,false);
+					Zenritro_Utils2018.jarToast("Google Play Not signed in Ach="+achievementIndex,true,false);
 				}
 			}
 		}
@@ -164,14 +164,14 @@ public class Zenritro_GPGManager : MonoBehaviour
 		});
 	}
 
-	public static void submitScoreToLeaderBoard(int scoree)
+	public static void submitScoreToLeaderBoard(int score)
 	{
 		if (Social.localUser.authenticated) {
-			Social.ReportScore (scoree, "LEADERBOARD_ID", (bool success) => {
-				Zenritro_Utils2018.jarToast("Google Play Leader Score submitted="+scoree, true,false);
+			Social.ReportScore (score, "LEADERBOARD_ID", (bool success) => {
+				Zenritro_Utils2018.jarToast("Google Play Leader Score submitted="+score, true,false);
 			});
 		} else {
-			Zenritro_Utils2018.jarToast("Google Play Not signed in Ach="+scoree,true,false);
+			Zenritro_Utils2018.jarToast("Google Play Not signed in Ach="+score,true,false);
 		}
 
 	}
